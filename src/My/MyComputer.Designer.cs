@@ -1,0 +1,13 @@
+using System.ComponentModel;
+using System.Diagnostics;
+using System.CodeDom.Compiler;
+
+namespace GetDPI.My {
+    [GeneratedCode("MyTemplate", "10.0.0.0")]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    internal class MyComputer : Microsoft.VisualBasic.Devices.Computer {
+        [DebuggerHidden()]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public MyComputer() {}
+    }
+}
