@@ -50,18 +50,18 @@ namespace GetDPI
 			// This must run after SetProcessDPIAware, because a process that is not DPI-aware is
 			// given the virtualized value of 96 whatever the scaling setting. A null window handle
 			// gives the DC of the whole screen.
-			IntPtr lplpDC = GetDC(IntPtr.Zero);
+			IntPtr hDc = GetDC(IntPtr.Zero);
 			var oDPI = new Size(0, 0);
 			
 			try
 			{
-				oDPI = new Size(GetDeviceCaps(lplpDC, LOGPIXELSX), GetDeviceCaps(lplpDC, LOGPIXELSY));
+				oDPI = new Size(GetDeviceCaps(hDc, LOGPIXELSX), GetDeviceCaps(hDc, LOGPIXELSY));
 			}
 			finally
 			{
 				// A DC from GetDC goes back through ReleaseDC with the same window handle, not
 				// DeleteDC. The finally block releases it even if reading fails.
-				ReleaseDC(IntPtr.Zero, lplpDC);
+				ReleaseDC(IntPtr.Zero, hDc);
 			}
 			
 			// The exit code is the horizontal logical DPI, e.g. 144 at 150% scaling (96 × 1.5).
