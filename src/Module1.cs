@@ -45,7 +45,7 @@ namespace GetDPI
 		[STAThread]
 		public static int Main()
 		{
-			//' Make DPI aware in case of the DPI setting was changed from 96
+			// Make DPI aware in case of the DPI setting was changed from 96
 			SetProcessDPIAware();
 			// This must run after SetProcessDPIAware, because a process that is not DPI-aware is
 			// given the virtualized value of 96 whatever the scaling setting. A null window handle
